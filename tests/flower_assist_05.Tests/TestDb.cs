@@ -3,7 +3,7 @@ using System.IO;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>Fresh back-end files from src/flower_assist_05/db/*.sql in the working folder, and no flower_main.mdb.</summary>
+    /// <summary>Fresh back-end files from src/flower_assist_05/db/*.sql and the shipped .ini files in the working folder, and no flower_main.mdb.</summary>
     static class TestDb
     {
         public static void Reset()
@@ -17,6 +17,8 @@ namespace flower_assist_05.Tests
                 using (Process p = Process.Start(new ProcessStartInfo("sqlite3", name + ".mdb \".read '" + sql + "'\"") { UseShellExecute = false }))
                     p.WaitForExit();
             }
+            foreach (string ini in new[] { "flower_assist.ini", "MailDeliver.ini" })
+                File.Copy(Path.Combine(dir, "src", "flower_assist_05", ini), ini, true);
             File.Delete("flower_main.mdb");
         }
     }
