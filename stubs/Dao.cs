@@ -169,18 +169,18 @@ namespace dao
     public class QueryDef
     {
         readonly Database _db;
+        readonly string _sql;
 
         internal QueryDef(Database db, string name, string sql)
         {
             _db = db;
             Name = name;
-            SQL = sql;
+            _sql = sql;
         }
 
         public string Name { get; }
-        public string SQL { get; }
 
-        public void Execute(object options) { _db.ExecuteSQL(SQL); }
+        public void Execute(object options) { _db.ExecuteSQL(_sql); }
     }
 
     public class Recordset

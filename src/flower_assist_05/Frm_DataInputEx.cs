@@ -139,7 +139,7 @@ namespace flower_assist_05
         private void UpdateDB_日報入力()
         {
             ArrayList aryCol = new ArrayList(new string[] { "品名コード", "規格コード", "入数", "数量", "箱ＮＯ", "混合NO", "金額" });
-            
+            if (_db._b複数市場使用) aryCol.Add("市場コード");
             if (_db._b備考使用) aryCol.Add("備考");
 
             string strIns = "日付, 生産者コード";
@@ -163,6 +163,7 @@ namespace flower_assist_05
                     continue;
                 }
                 if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Modified) continue;
+                if (dr.RowState == DataRowState.Added && dr["品名コード"] == DBNull.Value) continue;    // 品名の無い新しい行は書かない
 
                 ArrayList aryVal = new ArrayList();
                 aryVal.Add(_dateFilter);

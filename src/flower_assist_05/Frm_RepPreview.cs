@@ -12,6 +12,7 @@ namespace flower_assist_05
         public int _nThisMonth = 0;
 
         private string _MsgTytle = "集計出力";
+        private OleDbConnection _OleConn;
 
         public Frm_RepPreview()
         {
@@ -25,15 +26,15 @@ namespace flower_assist_05
             this.Text = _MsgTytle + "　" + _nThisYear.ToString() + "年" + _nThisMonth.ToString() + "月";
 
             cls_query cQuery = new cls_query();
+            _OleConn = new cls_Db_Com()._OleConn;
             Disp_Grid(dataGridView1, cQuery.q_日報入力_月報１(_nThisYear, _nThisMonth));     // 当月
-            Disp_Grid(dataGridView2, cQuery.q_日報入力_月報１(_nThisYear, _nThisMonth));     // 累計
+            Disp_Grid(dataGridView2, cQuery.q_日報入力_月報２(_nThisYear, _nThisMonth));     // 累計
         }
 
         private void Disp_Grid(DataGridView dgv, string strSQL)
         {
-            cls_Db_Com cDb_com = new cls_Db_Com();
             DataSet dtSet = new DataSet();
-            new OleDbDataAdapter(strSQL, cDb_com._OleConn).Fill(dtSet);
+            new OleDbDataAdapter(strSQL, _OleConn).Fill(dtSet);
             dgv.DataSource = dtSet.Tables[0];
         }
 

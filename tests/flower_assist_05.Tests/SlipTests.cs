@@ -17,12 +17,13 @@ namespace flower_assist_05.Tests
         {
             TestDb.Reset();
             TestUi.CloseBoxes(() => new cls_Db_SetUp().Check_SetUp(0, 0));
-            string main = Directory.GetCurrentDirectory() + @"\flower_main.mdb";
             foreach (string sql in new[] { "INSERT INTO t_品名マスター VALUES (1, 'バラ', 4)", "INSERT INTO t_品名マスター VALUES (2, '菊', 0)",
                                            "INSERT INTO t_規格名マスター (Standerd_ID, 規格名) VALUES (1, '秀')", "INSERT INTO t_市場マスター (市場コード, 市場名) VALUES (2, '大阪')" }
                                   .Concat(slips.Select(s => "INSERT INTO t_日報入力 (ID, 日付, 品名コード, 数量, 入数, 金額, 規格コード, 生産者コード) VALUES (" + s + ", 1, 1)")))
-                Assert.True(new cls_AccDbDao().ExecSQL(main, sql), sql);
+                Exec(sql);
         }
+
+        static void Exec(string sql) { Assert.True(new cls_AccDbDao().ExecSQL(Directory.GetCurrentDirectory() + @"\flower_main.mdb", sql), sql); }
 
         static Frm_DataInputEx Open()
         {
@@ -32,7 +33,9 @@ namespace flower_assist_05.Tests
             return form;
         }
 
-        internal static DataTable Grid(Form form, string name = "dataGridView1") { return (DataTable)((DataGridView)form.Controls[name]).DataSource; }
+        static DataGridView View(Form form, string name = "dataGridView1") { return (DataGridView)form.Controls[name]; }
+
+        internal static DataTable Grid(Form form, string name = "dataGridView1") { return (DataTable)View(form, name).DataSource; }
 
         /// <summary>A row as the grid's new row makes it: NewRow gives the ID.</summary>
         static void Add(DataTable t, int item, int count)
@@ -66,6 +69,7 @@ namespace flower_assist_05.Tests
             Frm_DataInputEx form = Application.OpenForms.OfType<Frm_DataInputEx>().Last();
             Assert.Equal("伝票入力　" + Day.ToShortDateString(), form.Text);
             Assert.Empty(Grid(form).Rows);   // the slip of April 30 is not listed
+            Assert.Equal(new object[] { 10, 20, 30, 50 }, ((DataGridViewComboBoxColumn)View(form).Columns["入数"]).Items.Cast<object>());   // the ini's Irisu
 
             Add(Grid(form), 1, 3);
             Add(Grid(form), 2, 1);
@@ -90,9 +94,8 @@ namespace flower_assist_05.Tests
             Save(form);
             Assert.Equal(new[] { "1 4", "2 5" }, Saved("ID, 数量"));
 
-            DataGridView grid = (DataGridView)form.Controls["dataGridView1"];
-            grid.ClearSelection();
-            grid.Rows[1].Selected = true;
+            View(form).ClearSelection();
+            View(form).Rows[1].Selected = true;
             Button del = (Button)form.Controls["btn_RowDel"];
             Assert.Equal(new[] { "本当に　ID=【2】を 削除しますか？" }, TestUi.CloseBoxes(() => del.PerformClick(), DialogResult.Cancel));
             Assert.Equal(2, Saved("ID").Length);
@@ -107,7 +110,7 @@ namespace flower_assist_05.Tests
         {
             Seed();
             new cls_Db_Com();   // adds the two fields to t_Initial
-            Assert.True(new cls_AccDbDao().ExecSQL(Directory.GetCurrentDirectory() + @"\flower_main.mdb", "UPDATE t_Initial SET 複数市場使用 = True, 備考使用 = True"));
+            Exec("UPDATE t_Initial SET 複数市場使用 = True, 備考使用 = True");
             Frm_DataInputEx form = Open();
             Add(Grid(form), 1, 2);
             Grid(form).Rows[0]["市場コード"] = 2;
