@@ -46,7 +46,7 @@ internal static class JetSql
         foreach (object[] r in Rows(c, "SELECT DISTINCT Connect FROM MSysLinks"))
         {
             string file = LinkFile((string)r[0]);
-            if (!File.Exists(file)) { c.Dispose(); throw new FileNotFoundException("Linked file not found: " + file, file); }
+            if (!File.Exists(file)) continue;   // as Jet, a broken link fails only when its table is used
             Exec(c, "ATTACH DATABASE @p0 AS L" + n++, file);
         }
         return c;

@@ -125,6 +125,7 @@ namespace flower_assist_05
         {
             _OleDA = new OleDbDataAdapter("SELECT * FROM " + _c_TABLE1, _OleConn);
             OleDbCommandBuilder oledbCB = new OleDbCommandBuilder(_OleDA);
+            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             if (_dtSet.Tables.Count > 0)
                 _dtSet.Tables[0].Columns.Clear();
@@ -287,6 +288,7 @@ namespace flower_assist_05
                 // 接続
                 OleDbCommand cmd = _OleConn.CreateCommand();
                 //
+                this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();//編集中の行を確定
                 DataTable tbl0 = (DataTable)dataGridView1.DataSource;
 
                 foreach (DataRow row in tbl0.Rows)
@@ -643,6 +645,7 @@ namespace flower_assist_05
             int nCol = Arg_nCol;
             int nRow = dataGridView1.CurrentCell.RowIndex;
 
+            dataGridView1.Rows[nRow].Cells.RemoveAt(nCol);   // Monoのセル代入は置換でなく挿入になるので、先に外す
             dataGridView1[nCol, nRow] = new DataGridViewComboBoxCell();
             dataGridView1[nCol, nRow].ReadOnly = false;
             dataGridView1[nCol, nRow].Style.Font = new Font("Arial", 12f, FontStyle.Regular);
@@ -722,6 +725,7 @@ namespace flower_assist_05
                 {
                     s = strValue;
                 }
+                dataGridView1.Rows[row].Cells.RemoveAt(col);   // Monoのセル代入は置換でなく挿入になるので、先に外す
                 dataGridView1[col, row] = new System.Windows.Forms.DataGridViewTextBoxCell();
                 //new でエラー迂回する
                 dataGridView1.Rows[row].Cells[col].Dispose();

@@ -93,6 +93,7 @@ namespace flower_assist_05
 
             //自動でデーターアダプター作成
             var ccb = new OleDbCommandBuilder(_OleDA);
+            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             if (_dtSet.Tables.Count > 0)_dtSet.Tables[0].Columns.Clear();
             _OleDA.Fill(_dtSet);
@@ -110,6 +111,7 @@ namespace flower_assist_05
         // ****************************************************************
         private void button1_Click(object sender, EventArgs e)
         {
+            this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();   // 編集中の行を確定
             UpdateDB(-1);       //-1:DataRowionで判断
         }
         // ****************************************************************

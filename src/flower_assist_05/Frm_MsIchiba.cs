@@ -185,6 +185,7 @@ namespace flower_assist_05
 
             // Rows and columns are both cleared so Fill rebuilds the first table from the query
             // result instead of merging into the earlier one.
+            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             //ColumnsのNullあたり回避
             if (_dtSet.Tables.Count > 0) _dtSet.Tables[0].Columns.Clear();
@@ -206,6 +207,7 @@ namespace flower_assist_05
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();   // 編集中の行を確定
             //更新
             UpdateDB(-1);
           
@@ -645,7 +647,7 @@ namespace flower_assist_05
 
             // Skips the new-record row and cells the user has not changed, so moving through
             // stored values never re-checks them.
-            if ((e.RowIndex == dataGridView1.NewRowIndex || dataGridView1.IsCurrentCellDirty == false))
+            if ((e.RowIndex == dataGridView1.NewRowIndex || e.FormattedValue.Equals(dataGridView1.CurrentCell.FormattedValue)))   // MonoのIsCurrentCellDirtyは常にfalse
             {
                 return;
             }

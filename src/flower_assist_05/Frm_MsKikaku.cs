@@ -207,6 +207,7 @@ namespace flower_assist_05
 
             OleDbCommandBuilder cb = new OleDbCommandBuilder(_OleDA);
 
+            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             if (_dtSet.Tables.Count > 0) _dtSet.Tables[0].Columns.Clear();
 
@@ -225,6 +226,7 @@ namespace flower_assist_05
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();   // 編集中の行を確定
             UpdateDB(-1);
         }
 
