@@ -143,7 +143,7 @@ namespace flower_assist_05
         {
             // Each call replaces _OleDA, which makes this SQL the query that later reloads repeat.
             _OleDA = new OleDbDataAdapter(SQL, _OleConn);
-            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
+            _dtSet = new DataSet();   // 新しい表につなぐ(Monoのグリッドは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
 
             // Clearing the columns as well as the rows stops columns from an earlier query staying

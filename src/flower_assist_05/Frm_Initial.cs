@@ -125,7 +125,7 @@ namespace flower_assist_05
         {
             _OleDA = new OleDbDataAdapter("SELECT * FROM " + _c_TABLE1, _OleConn);
             OleDbCommandBuilder oledbCB = new OleDbCommandBuilder(_OleDA);
-            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
+            _dtSet = new DataSet();   // 新しい表につなぐ(Monoのグリッドは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             if (_dtSet.Tables.Count > 0)
                 _dtSet.Tables[0].Columns.Clear();

@@ -93,7 +93,8 @@ namespace flower_assist_05
 
             //自動でデーターアダプター作成
             var ccb = new OleDbCommandBuilder(_OleDA);
-            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
+            if (dataGridView1.DataSource != null) this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            _dtSet = new DataSet();   // 新しい表につなぐ(Monoのグリッドは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             if (_dtSet.Tables.Count > 0)_dtSet.Tables[0].Columns.Clear();
             _OleDA.Fill(_dtSet);

@@ -185,7 +185,8 @@ namespace flower_assist_05
 
             // Rows and columns are both cleared so Fill rebuilds the first table from the query
             // result instead of merging into the earlier one.
-            dataGridView1.DataSource = null;   // 詰め直す表をグリッドから一度外す(Monoは同じ表の詰め直しを表示しない)
+            if (dataGridView1.DataSource != null) this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            _dtSet = new DataSet();   // 新しい表につなぐ(Monoのグリッドは同じ表の詰め直しを表示しない)
             _dtSet.Clear();
             //ColumnsのNullあたり回避
             if (_dtSet.Tables.Count > 0) _dtSet.Tables[0].Columns.Clear();

@@ -41,7 +41,7 @@ namespace flower_assist_05.Tests
             grid.EditingControl.Text = text;
         }
 
-        /// <summary>行追加 three times; on the next opening, a name typed into the first row and saved by DB更新, then the other two rows selected and deleted.</summary>
+        /// <summary>行追加 three times, listed in the grid; a name typed into the first row and saved by DB更新, then the other two rows selected and deleted.</summary>
         static void AddEditDelete(string button, string table, string key, string name)
         {
             SetUp();
@@ -50,10 +50,6 @@ namespace flower_assist_05.Tests
             for (int i = 0; i < 3; i++)
                 Assert.Equal(new[] { "本当に追加しますか？", "DB追加しました。" }, Click(form, "button3"));
             Assert.Equal(new[] { "1", "2", "3" }, Saved(table, key));
-            form.Close();
-
-            // Mono's grid does not show the rows that 行追加 fills again into its table: they are listed on the next opening.
-            form = Open(button, out boxes);
             DataGridView grid = Grid(form);
             Assert.Equal(new object[] { 1, 2, 3, null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             Type(grid, name, 0, "秀品");
