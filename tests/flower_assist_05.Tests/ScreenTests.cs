@@ -31,7 +31,7 @@ namespace flower_assist_05.Tests
 
         static string[] SavedIds() { return SlipTests.Rows(new cls_AccDbAdo().GetDataTable("SELECT ID FROM t_日報入力 ORDER BY ID")); }
 
-        /// <summary>IDs of the rows read (Mono's grid and view miss a table refilled after Clear).</summary>
+        /// <summary>IDs of the rows in the table the grid shows.</summary>
         static string[] Listed(Form list) { return SlipTests.Grid(list).Rows.Cast<DataRow>().Select(r => r["ID"].ToString()).ToArray(); }
 
         static void Exec(params string[] sqls) { foreach (string sql in sqls) Assert.True(new cls_AccDbDao().ExecSQL(MainDb, sql), sql); }
