@@ -20,6 +20,7 @@ namespace flower_assist_05
             this.dataGridView1 = new flower_assist_05.ExDataGridView();
             this.btn_DbUpdate = new System.Windows.Forms.Button();
             this.btn_RowDel = new System.Windows.Forms.Button();
+            this.btn_RowAdd = new System.Windows.Forms.Button();
             this.btn_Ret = new System.Windows.Forms.Button();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
@@ -32,6 +33,7 @@ namespace flower_assist_05
             this.dataGridView1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Location = new System.Drawing.Point(12, 45);
             this.dataGridView1.Name = "dataGridView1";
@@ -59,12 +61,22 @@ namespace flower_assist_05
             this.btn_RowDel.UseVisualStyleBackColor = true;
             this.btn_RowDel.Click += new System.EventHandler(this.btn_RowDel_Click);
             // 
+            // btn_RowAdd
+            // 
+            this.btn_RowAdd.Location = new System.Drawing.Point(168, 12);
+            this.btn_RowAdd.Name = "btn_RowAdd";
+            this.btn_RowAdd.Size = new System.Drawing.Size(67, 23);
+            this.btn_RowAdd.TabIndex = 3;
+            this.btn_RowAdd.Text = "行追加";
+            this.btn_RowAdd.UseVisualStyleBackColor = true;
+            this.btn_RowAdd.Click += new System.EventHandler(this.btn_RowAdd_Click);
+            // 
             // btn_Ret
             // 
-            this.btn_Ret.Location = new System.Drawing.Point(189, 12);
+            this.btn_Ret.Location = new System.Drawing.Point(267, 12);
             this.btn_Ret.Name = "btn_Ret";
             this.btn_Ret.Size = new System.Drawing.Size(67, 23);
-            this.btn_Ret.TabIndex = 3;
+            this.btn_Ret.TabIndex = 4;
             this.btn_Ret.Text = "戻る";
             this.btn_Ret.UseVisualStyleBackColor = true;
             this.btn_Ret.Click += new System.EventHandler(this.btn_Ret_Click);
@@ -76,7 +88,7 @@ namespace flower_assist_05
             this.statusStrip1.Location = new System.Drawing.Point(0, 372);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(832, 23);
-            this.statusStrip1.TabIndex = 4;
+            this.statusStrip1.TabIndex = 5;
             this.statusStrip1.Text = "statusStrip1";
             // 
             // toolStripStatusLabel1
@@ -92,6 +104,7 @@ namespace flower_assist_05
             this.ClientSize = new System.Drawing.Size(832, 395);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.btn_Ret);
+            this.Controls.Add(this.btn_RowAdd);
             this.Controls.Add(this.btn_RowDel);
             this.Controls.Add(this.btn_DbUpdate);
             this.Controls.Add(this.dataGridView1);
@@ -111,6 +124,7 @@ namespace flower_assist_05
         private flower_assist_05.ExDataGridView dataGridView1;
         private System.Windows.Forms.Button btn_DbUpdate;
         private System.Windows.Forms.Button btn_RowDel;
+        private System.Windows.Forms.Button btn_RowAdd;
         private System.Windows.Forms.Button btn_Ret;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;

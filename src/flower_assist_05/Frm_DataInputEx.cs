@@ -100,6 +100,13 @@ namespace flower_assist_05
             if (_SOUND_DEL == 1) System.Media.SystemSounds.Beep.Play();
         }
 
+        //行追加 (保存は DB更新 で行う)
+        private void btn_RowAdd_Click(object sender, EventArgs e)
+        {
+            _dtSet.Tables[0].Rows.Add(_dtSet.Tables[0].NewRow());       // ＩＤは dtTable_TableNewRow で振る
+            dataGridView1.CurrentCell = dataGridView1["品名コード", dataGridView1.Rows.Count - 1];
+        }
+
         //戻る
         private void btn_Ret_Click(object sender, EventArgs e)
         {

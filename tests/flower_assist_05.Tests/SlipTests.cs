@@ -37,12 +37,13 @@ namespace flower_assist_05.Tests
 
         internal static DataTable Grid(Form form, string name = "dataGridView1") { return (DataTable)View(form, name).DataSource; }
 
-        /// <summary>A row as the grid's new row makes it: NewRow gives the ID.</summary>
-        static void Add(DataTable t, int item, int count)
+        static DataGridViewRow AddRow(Form form) { ((Button)form.Controls["btn_RowAdd"]).PerformClick(); return View(form).CurrentRow; }
+
+        /// <summary>行追加, then the values entered into the new row's cells.</summary>
+        static void Add(Form form, int item, int count)
         {
-            DataRow r = t.NewRow();
-            r["品名コード"] = item; r["規格コード"] = 1; r["入数"] = 10; r["数量"] = count; r["金額"] = 50;
-            t.Rows.Add(r);
+            DataGridViewRow r = AddRow(form);
+            r.Cells["品名コード"].Value = item; r.Cells["規格コード"].Value = 1; r.Cells["入数"].Value = 10; r.Cells["数量"].Value = count; r.Cells["金額"].Value = 50;
         }
 
         static void Save(Form form) { ((Button)form.Controls["btn_DbUpdate"]).PerformClick(); }
@@ -71,8 +72,8 @@ namespace flower_assist_05.Tests
             Assert.Empty(Grid(form).Rows);   // the slip of April 30 is not listed
             Assert.Equal(new object[] { 10, 20, 30, 50 }, ((DataGridViewComboBoxColumn)View(form).Columns["入数"]).Items.Cast<object>());   // the ini's Irisu
 
-            Add(Grid(form), 1, 3);
-            Add(Grid(form), 2, 1);
+            Add(form, 1, 3);
+            Add(form, 2, 1);
             Save(form);
 
             Assert.Equal(8, Grid(form).Rows[0]["ID"]);   // the highest ID plus one
@@ -90,7 +91,7 @@ namespace flower_assist_05.Tests
             Frm_DataInputEx form = Open();
             DataTable t = Grid(form);
             t.Rows[0]["数量"] = 4;
-            t.Rows.Add(t.NewRow());
+            AddRow(form);
             Save(form);
             Assert.Equal(new[] { "1 4", "2 5" }, Saved("ID, 数量"));
 
@@ -112,9 +113,9 @@ namespace flower_assist_05.Tests
             new cls_Db_Com();   // adds the two fields to t_Initial
             Exec("UPDATE t_Initial SET 複数市場使用 = True, 備考使用 = True");
             Frm_DataInputEx form = Open();
-            Add(Grid(form), 1, 2);
-            Grid(form).Rows[0]["市場コード"] = 2;
-            Grid(form).Rows[0]["備考"] = "朝市";
+            Add(form, 1, 2);
+            View(form).CurrentRow.Cells["市場コード"].Value = 2;
+            View(form).CurrentRow.Cells["備考"].Value = "朝市";
             Save(form);
             Assert.Equal(new[] { "1 大阪 朝市" }, Rows(Grid(form), "ID", "市場名", "備考"));
             Assert.Equal(new[] { "2 朝市" }, Saved("市場コード, 備考"));
