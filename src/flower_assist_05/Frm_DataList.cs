@@ -136,6 +136,10 @@ namespace flower_assist_05
             button2.Visible = false;
             button3.Visible = false;
 
+            // MonoはCellContextMenuStripNeededを起こさないので、行ヘッダーの右クリックで出すメニューをグリッドに持たせる
+            dataGridView1.ContextMenuStrip = contextMenuStrip1;
+            contextMenuStrip1.Opening += (s, ev) => ev.Cancel = dataGridView1.HitTest(dataGridView1.PointToClient(Cursor.Position).X, dataGridView1.PointToClient(Cursor.Position).Y).Type != DataGridViewHitTestType.RowHeader;
+
             DispDB(_baseSQL);
         }
 
@@ -308,6 +312,8 @@ namespace flower_assist_05
                 dataGridView1.FirstDisplayedScrollingRowIndex = iRow;
                 dataGridView1.Focus();
                 dataGridView1.CurrentCell = dataGridView1[1, iRow];
+                this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+                foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
 
                 return;
             }

@@ -66,6 +66,8 @@ namespace flower_assist_05
 
             this.dataGridView1.Focus();
             this.dataGridView1.CurrentCell = dataGridView1[1, 0];       // b列1行目選択
+            this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
         }
 
         private void Db_Disp()

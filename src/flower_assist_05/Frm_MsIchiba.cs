@@ -171,6 +171,8 @@ namespace flower_assist_05
             // Starts on column 1 of the first row, the first editable cell; with an empty table
             // row 0 is the grid's new-record row.
             dataGridView1.CurrentCell = this.dataGridView1[1, 0];
+            this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
         }
 
         /// <summary>

@@ -195,6 +195,8 @@ namespace flower_assist_05
             
             dataGridView1.Focus();
             dataGridView1.CurrentCell = dataGridView1[1, 0];    //0行目の1列にカーソルをもってくる。
+            this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
 
         }
 
