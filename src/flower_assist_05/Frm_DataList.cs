@@ -136,9 +136,17 @@ namespace flower_assist_05
             button2.Visible = false;
             button3.Visible = false;
 
-            // MonoはCellContextMenuStripNeededを起こさないので、行ヘッダーの右クリックで出すメニューをグリッドに持たせる
-            dataGridView1.ContextMenuStrip = contextMenuStrip1;
+            // MonoのグリッドはCellContextMenuStripNeededを起こさず、行ヘッダーのクリックで現在行も移さないので、.NETと同じに動かす
+            dataGridView1.ContextMenuStrip = contextMenuStrip1;     // 行ヘッダーの右クリックだけでメニューを出す
             contextMenuStrip1.Opening += (s, ev) => ev.Cancel = dataGridView1.HitTest(dataGridView1.PointToClient(Cursor.Position).X, dataGridView1.PointToClient(Cursor.Position).Y).Type != DataGridViewHitTestType.RowHeader;
+            dataGridView1.MouseClick += (s, ev) =>
+            {
+                DataGridView.HitTestInfo hit = dataGridView1.HitTest(ev.X, ev.Y);
+                if (hit.Type != DataGridViewHitTestType.RowHeader || dataGridView1.Rows[hit.RowIndex].IsNewRow) return;
+                ArrayList aryRow = new ArrayList(dataGridView1.SelectedRows);     // 選択行はそのまま残す
+                dataGridView1.CurrentCell = dataGridView1[1, hit.RowIndex];
+                foreach (DataGridViewRow row in aryRow) row.Selected = true;
+            };
 
             DispDB(_baseSQL);
         }

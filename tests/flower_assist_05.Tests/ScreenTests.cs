@@ -150,6 +150,24 @@ namespace flower_assist_05.Tests
             Assert.Equal(new[] { "3" }, Listed(list));
         }
 
+        /// <summary>Mono adds blank rows when the first cell is put on the new-row line: none stay in a master opened on its empty table, nor in the list emptied by データ削除.</summary>
+        [Fact]
+        public void EmptyMasterAndEmptiedListShowNoBlankRows()
+        {
+            SlipTests.Seed("1, #2026/04/01#, 1, 1, 10, 5");
+            Click(Show<Frm_Master>(), "button4");
+            Frm_MsHana master = Opened<Frm_MsHana>();
+            Assert.Equal(1, Find<DataGridView>(master, "dataGridView1").Rows.Count);   // the new-row line alone
+            Assert.Empty(Click(master, "button1"));   // DB更新 has nothing to write
+
+            Click(Show<Frm_Main>(), "btnDataList");
+            Frm_DataList list = Opened<Frm_DataList>();
+            Dates(list, 4, 1, 4, 1);
+            Click(list, "btn_DbDell");
+            Assert.Equal(1, Find<DataGridView>(list, "dataGridView1").Rows.Count);
+            Assert.Empty(Listed(list));
+        }
+
         [Fact]
         public void DbCompactShrinksTheMainDbAndTheSlipListStillOpens()
         {
