@@ -210,7 +210,9 @@ namespace flower_assist_05
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();   // 編集中の行を確定
+            foreach (DataRow dr in _dtSet.Tables[0].Rows) dr.EndEdit();   // 編集中の行を確定
+            this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
             //更新
             UpdateDB(-1);
           
@@ -272,6 +274,8 @@ namespace flower_assist_05
         /// </summary>
         private void DeleteRow_DataGrid()
         {
+            this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
+            foreach (DataRow dr in _dtSet.Tables[0].Select("", "", DataViewRowState.Added)) dr.Delete();
 
             DialogResult result = MessageBox.Show("本当に削除しますか？", "確認",
             MessageBoxButtons.OKCancel);

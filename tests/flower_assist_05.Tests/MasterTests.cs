@@ -53,8 +53,14 @@ namespace flower_assist_05.Tests
             DataGridView grid = Grid(form);
             Assert.Equal(new object[] { 1, 2, 3, null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
             Type(grid, name, 0, "秀品");
-            grid.EndEdit();   // the cell, not the row, is ended when the focus goes to DB更新
+            grid.CurrentCell = grid[name, 3];   // Enter in the last row: Mono adds blank rows on the new-row line
             Assert.Equal(new[] { "DB更新しました。更新数=1" }, Click(form, "button1"));
+            Assert.Equal(new object[] { 1, 2, 3, null }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+
+            grid.CurrentCell = grid[name, 3];
+            grid.ClearSelection();
+            grid.Rows[3].Selected = true;   // the blank row that Mono added
+            Assert.Equal(new[] { "本当に削除しますか？" }, Click(form, "button2"));
 
             grid.ClearSelection();
             grid.Rows[1].Selected = grid.Rows[2].Selected = true;
