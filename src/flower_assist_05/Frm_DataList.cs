@@ -81,7 +81,8 @@ namespace flower_assist_05
 
 
         /// <summary>
-        /// The INSERT in UpdateDB_日報入力 takes _ID_MAX + 1 as the new ID.
+        /// The INSERT in UpdateDB_日報入力 takes _ID_MAX + 1 as the new ID; UpdateDB_日報入力 reads the
+        /// largest stored ID first and counts up after each insert.
         /// </summary>
         private int _ID_MAX = 0;
         /// <summary>
@@ -260,7 +261,7 @@ namespace flower_assist_05
                 {
                     // For a single row, the prompt quotes the first-column ID of the current row.
                     int iRow = dataGridView1.CurrentCell.RowIndex;
-                    strMsg = dataGridView1[0, iRow].Value.ToString();
+                    strMsg = Convert.ToString(dataGridView1[0, iRow].Value);     // 新しい行はIDが無い
                     strMsg = "　ID=【" + strMsg + "】を ";
                     strMsg2 = strMsg + strMsg2;
                 }
@@ -387,6 +388,7 @@ namespace flower_assist_05
             string strID = "ID";
             string strTBL = "t_日報入力";
             bool bret = false;
+            int kensu = 0;
 
             // One command is reused for every ID, and the connection opens and closes around each
             // DELETE. A failure shows an error, and the loop moves on to the next ID.
@@ -405,6 +407,7 @@ namespace flower_assist_05
                     _OleConn.Open();
                     objCmd.ExecuteNonQuery();
                     bret = true;
+                    ++kensu;
 
                 }
                 catch (Exception e)
@@ -424,10 +427,10 @@ namespace flower_assist_05
 
 
             // bret holds only the outcome of the last DELETE, and the status text reports how many
-            // IDs were in the list.
+            // IDs were deleted.
             if( bret == true )
             {
-                string strMsg = "DB削除しました。削除数=" + aryList.Count.ToString();
+                string strMsg = "DB削除しました。削除数=" + kensu.ToString();
                 toolStripStatusLabel1.Text = "【" + strMsg + "】";
 
                 if(_SOUND_DEL==1) System.Media.SystemSounds.Beep.Play();
@@ -460,54 +463,64 @@ namespace flower_assist_05
                 // strVal2 the VALUES list for INSERT, in the same order as the INSERT column list.
                 DataTable dt = (DataTable)dataGridView1.DataSource;
 
+                // New rows take IDs from one above the largest ID stored.
+                DataTable dtMax = new DataTable();
+                new OleDbDataAdapter("SELECT MAX(" + strID + ") FROM " + strTBL, _OleConn).Fill(dtMax);
+                _ID_MAX = (dtMax.Rows[0][0] == DBNull.Value) ? 0 : Convert.ToInt32(dtMax.Rows[0][0]);
+
                 foreach (DataRow dr in dt.Rows)
                 {
-                    if (dr[0].GetType().Name == "DBNull")
+                    // A stored row without an ID is skipped; new rows have none until they are inserted.
+                    if (dr.RowState != DataRowState.Added && dr.RowState != DataRowState.Deleted && dr[0].GetType().Name == "DBNull")
                     {
                         continue;
                     }
 
-                    //ExecuteNonQueryを使ってsql文を実行。
-                    strTBL = "t_日報入力";
-                    strVal = "";
-                    strVal2 = "" + (_ID_MAX + 1);
-
-                    // 日付 comes from _dateFilter and 生産者コード from _db._n生産者CD, not from the row.
-                    strVal = strVal + "日付=#" + _dateFilter.ToShortDateString() + "#";
-                    strVal2 = strVal2 +", #" + _dateFilter.ToShortDateString() + "#";
-
-                    strVal = strVal + ", 生産者コード=" + _db._n生産者CD;
-                    strVal2 = strVal2 + ", " + _db._n生産者CD;
-
-                    strVal = strVal + ", 品名コード=" + utils.cls_Etc2.Check_SQLNull(dr["品名コード"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["品名コード"]);
-
-                    strVal = strVal + ", 規格コード=" + utils.cls_Etc2.Check_SQLNull(dr["規格コード"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["規格コード"]);
-
-                    strVal = strVal + ", 入数=" + utils.cls_Etc2.Check_SQLNull(dr["入数"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["入数"]);
-
-                    strVal = strVal + ", 数量=" + utils.cls_Etc2.Check_SQLNull(dr["数量"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["数量"]);
-
-                    strVal = strVal + ", 箱ＮＯ=" + utils.cls_Etc2.Check_SQLNull(dr["箱ＮＯ"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["箱ＮＯ"]);
-
-                    strVal = strVal + ", " + _c_ITEM_ADD + "=null";
-
-                    strVal = strVal + ", 混合ＮＯ=" + utils.cls_Etc2.Check_SQLNull(dr["混合ＮＯ"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["混合ＮＯ"]);
-
-                    strVal = strVal + ", 金額=" + utils.cls_Etc2.Check_SQLNull(dr["金額"]);
-                    strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["金額"]);
-
-
-
-                    // 備考 goes only into the UPDATE SET list, and only when _db._b備考使用 is true.
-                    if (_db._b備考使用)
+                    // A deleted row's values can no longer be read, and its DELETE needs none.
+                    if (dr.RowState != DataRowState.Deleted)
                     {
-                        strVal = strVal + ", 備考=" + utils.cls_Etc2.Check_SQLNull2(dr["備考"]);
+                        //ExecuteNonQueryを使ってsql文を実行。
+                        strTBL = "t_日報入力";
+                        strVal = "";
+                        strVal2 = "" + (_ID_MAX + 1);
+
+                        // 日付 comes from _dateFilter and 生産者コード from _db._n生産者CD, not from the row.
+                        strVal = strVal + "日付=#" + _dateFilter.ToShortDateString() + "#";
+                        strVal2 = strVal2 +", #" + _dateFilter.ToShortDateString() + "#";
+
+                        strVal = strVal + ", 生産者コード=" + _db._n生産者CD;
+                        strVal2 = strVal2 + ", " + _db._n生産者CD;
+
+                        strVal = strVal + ", 品名コード=" + utils.cls_Etc2.Check_SQLNull(dr["品名コード"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["品名コード"]);
+
+                        strVal = strVal + ", 規格コード=" + utils.cls_Etc2.Check_SQLNull(dr["規格コード"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["規格コード"]);
+
+                        strVal = strVal + ", 入数=" + utils.cls_Etc2.Check_SQLNull(dr["入数"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["入数"]);
+
+                        strVal = strVal + ", 数量=" + utils.cls_Etc2.Check_SQLNull(dr["数量"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["数量"]);
+
+                        strVal = strVal + ", 箱ＮＯ=" + utils.cls_Etc2.Check_SQLNull(dr["箱ＮＯ"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["箱ＮＯ"]);
+
+                        strVal = strVal + ", " + _c_ITEM_ADD + "=null";
+
+                        strVal = strVal + ", 混合ＮＯ=" + utils.cls_Etc2.Check_SQLNull(dr["混合ＮＯ"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["混合ＮＯ"]);
+
+                        strVal = strVal + ", 金額=" + utils.cls_Etc2.Check_SQLNull(dr["金額"]);
+                        strVal2 = strVal2 + ", " + utils.cls_Etc2.Check_SQLNull(dr["金額"]);
+
+
+
+                        // 備考 goes only into the UPDATE SET list, and only when _db._b備考使用 is true.
+                        if (_db._b備考使用)
+                        {
+                            strVal = strVal + ", 備考=" + utils.cls_Etc2.Check_SQLNull2(dr["備考"]);
+                        }
                     }
 
 
@@ -551,6 +564,7 @@ namespace flower_assist_05
                             objCmd.ExecuteNonQuery();
                             bret = true;
                             ++kensu;
+                            if (dr.RowState == DataRowState.Added) ++_ID_MAX;
                         }
                         catch (Exception e)
                         {

@@ -52,6 +52,7 @@ namespace flower_assist_05
         private int[] _c_DGV_COL = { (int)CST_DAY10P01_be.gh_存在, };//花
         private int[] _c_DGV_COL_DISABLE = { (int)CST_DAY10P01_be.ID,};        
         private int _Item_ID_MAX = 0;
+        private static readonly Font _fntCombo = new Font("Arial", 12f, FontStyle.Regular);   //コンボセルの文字(クリックごとに作らない)
 
         private ArrayList _nIrisu = new ArrayList();
         private ArrayList _nSuryo = new ArrayList();
@@ -212,6 +213,7 @@ namespace flower_assist_05
             string strTable = _c_TABLE1;
 
             bool bRetSql = false;//結果でメッセージ
+            int nDel = 0;
             OleDbCommand cmd = _OleConn.CreateCommand();
             for (int n = 0; n < aryList.Count; n++)
             {
@@ -224,6 +226,7 @@ namespace flower_assist_05
                     _OleConn.Open();
                     cmd.ExecuteNonQuery();
                     bRetSql = true;
+                    nDel++;
                 }
                 catch (Exception e)
                 {
@@ -235,7 +238,7 @@ namespace flower_assist_05
 
             if (bRetSql)
             {
-                MessageBox.Show("DB削除しました。削除数=" + aryList.Count.ToString(), _MsgTytle);
+                MessageBox.Show("DB削除しました。削除数=" + nDel.ToString(), _MsgTytle);
             }
         }
         private void AddDB_HinmeiMS()
@@ -283,6 +286,7 @@ namespace flower_assist_05
             int n = 0;
             string strKeyName = _c_KEY_ID1;
             bool bRetSql = false;//結果でメッセージ
+            bool bErrSql = false;
             try
             {
                 // 接続
@@ -307,7 +311,7 @@ namespace flower_assist_05
                     sSQL3 = sSQL2 + ", [" + _c_bITEM_ADD + "]=?";
                     sSQL3 = sSQL3 + ", [" + _c_ITEM_ADD2 + "]=?";
                     sSQL3 = sSQL3 + ", [" + _c_bITEM_ADD3 + "]=?";
-                    object[] setValues = {
+                    object[] setValues = (row.RowState == DataRowState.Deleted) ? null : new object[] {   // 削除行は値が読めない
                         row[_c_KEY_ID1], row["花CD"], row["生産者CD"], row["対象年度"], row["年度開始月"],
                         row["口座NO"], row["予備１"], row["予備２"],
                         row[_c_bITEM_ADD], row[_c_ITEM_ADD2], row[_c_bITEM_ADD3] };
@@ -315,8 +319,8 @@ namespace flower_assist_05
                     //-------------
                     if (row.RowState == DataRowState.Added || SW == 0)
                     {
-                        sSQL = "INSERT INTO " + sSQL + "VALUES (";
-                        sSQL = sSQL + sSQL3 + ")";
+                        sSQL = "INSERT INTO " + sSQL + " (" + Regex.Replace(sSQL3, @"\s*=\s*\?", "") + ") VALUES (";   // 「項目=?」を列名と値に分ける
+                        sSQL = sSQL + Regex.Replace(sSQL3, @"[^,\s]+\s*=\s*", "") + ")";
                         foreach (object v in setValues) cmd.Parameters.AddWithValue("?", v);
                     }
                     else if (row.RowState == DataRowState.Deleted || SW == 1)
@@ -342,14 +346,17 @@ namespace flower_assist_05
                             _OleConn.Open();
                             cmd.ExecuteNonQuery();
                             bRetSql = true;
+                            n++;
                         }
                         catch (Exception e)
                         {
                             MessageBox.Show("更新実行エラー Err=" + e.Message, _MsgTytle_Err);
+                            bErrSql = true;
                         }
-                        finally { _OleConn.Close(); n++; }
+                        finally { _OleConn.Close(); }
                     }
                 }
+                if (!bErrSql) foreach (DataRow row in tbl0.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) row.AcceptChanges();   // 全部書けたら行を確定する(もう一度押しても同じSQLを送らない)
                 if (bRetSql)
                 {
                     MessageBox.Show("DB更新しました。更新数=" + n.ToString(), _MsgTytle);
@@ -648,7 +655,7 @@ namespace flower_assist_05
             dataGridView1.Rows[nRow].Cells.RemoveAt(nCol);   // Monoのセル代入は置換でなく挿入になるので、先に外す
             dataGridView1[nCol, nRow] = new DataGridViewComboBoxCell();
             dataGridView1[nCol, nRow].ReadOnly = false;
-            dataGridView1[nCol, nRow].Style.Font = new Font("Arial", 12f, FontStyle.Regular);
+            dataGridView1[nCol, nRow].Style.Font = _fntCombo;
 
             if (Arg_nCol == _c_DGV_COL[0])
             {

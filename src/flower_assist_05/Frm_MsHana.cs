@@ -4,6 +4,7 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Collections;
 using System.Management;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using flower_assist_05.Properties;
@@ -204,6 +205,7 @@ namespace flower_assist_05
             string t1 = _c_TABLE1;
 
             bool sw = false;
+            int iCnt = 0;
 
             OleDbCommand cmd = _OleConn.CreateCommand();
             for (int i = 0; i < aryList.Count; i++)
@@ -219,6 +221,7 @@ namespace flower_assist_05
                     _OleConn.Open();
                     cmd.ExecuteNonQuery();
                     sw = true;
+                    iCnt += 1;
                 }
                 catch (Exception err)
                 {
@@ -235,7 +238,7 @@ namespace flower_assist_05
 
             if (sw)
             {
-                MessageBox.Show("DB削除しました。削除数=" + aryList.Count.ToString(), _MsgTytle);
+                MessageBox.Show("DB削除しました。削除数=" + iCnt.ToString(), _MsgTytle);
             }
         }
 
@@ -306,6 +309,7 @@ namespace flower_assist_05
             int iCnt = 0;
             string key1 = _c_KEY_ID1;
             bool sw = false;
+            bool swErr = false;
 
             // データテーブル
             // DataTableを取得するには、DataSetを取得してから。
@@ -323,25 +327,29 @@ namespace flower_assist_05
                     t1 = _c_TABLE1;
                     cmd.Parameters.Clear();
 
-                    //Value部生成
+                    //Value部生成 (削除行は値が読めないので作らない)
                     vals = "";
-                    vals = vals + key1 + "=" + row[key1] + ", ";
-
-                    //１件情報取得
-                    if (row[_c_ITEMS[0]] == null || row[_c_ITEMS[0]].ToString().Length == 0)
-                        vals = vals + _c_ITEMS[0] + "=null"; //nullはシングルコーテーションで囲まない理由は、DB側で判断しているため。最後項目の為、カンマ付与しない
-                    else
+                    if (row.RowState != DataRowState.Deleted)
                     {
-                        vals = vals + _c_ITEMS[0] + "=?";           //最後項目の為、カンマ付与しない
-                        cmd.Parameters.AddWithValue("@" + _c_ITEMS[0], row[_c_ITEMS[0]]);
+                        vals = vals + key1 + "=?, ";
+                        cmd.Parameters.AddWithValue("@" + key1, row[key1]);
+
+                        //１件情報取得
+                        if (row[_c_ITEMS[0]] == null || row[_c_ITEMS[0]].ToString().Length == 0)
+                            vals = vals + _c_ITEMS[0] + "=null"; //nullはシングルコーテーションで囲まない理由は、DB側で判断しているため。最後項目の為、カンマ付与しない
+                        else
+                        {
+                            vals = vals + _c_ITEMS[0] + "=?";           //最後項目の為、カンマ付与しない
+                            cmd.Parameters.AddWithValue("@" + _c_ITEMS[0], row[_c_ITEMS[0]]);
+                        }
                     }
                     ///////////////////////////////////////////////////////////////////////////////
 
                     //行挿入 or 行削除 or 行修正
                     if (row.RowState == DataRowState.Added || (SW == 0))
                     {
-                        sql = "INSERT INTO " + t1 + "VALUES (";
-                        sql = sql + vals + ")";
+                        sql = "INSERT INTO " + t1 + " (" + Regex.Replace(vals, @"\s*=\s*(\?|null)", "") + ") VALUES (";   // 「項目=値」を列名と値に分ける
+                        sql = sql + Regex.Replace(vals, @"[^,\s]+\s*=\s*", "") + ")";
 
                     }
                     else if (row.RowState == DataRowState.Deleted || (SW == 1))
@@ -371,19 +379,21 @@ namespace flower_assist_05
                             _OleConn.Open();
                             cmd.ExecuteNonQuery();
                             sw = true;
-
+                            iCnt += 1;
                         }
                         catch (Exception err)
                         {
                             MessageBox.Show("更新実行エラー Err=" + err.Message, _MsgTytle_Err);
+                            swErr = true;
                         }
                         finally
                         {
                             _OleConn.Close();
-                            iCnt += 1;
                         }
                     }
                 }
+
+                if (!swErr) foreach (DataRow r in tables.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) r.AcceptChanges();   // 全部書けたら行を確定する(もう一度押しても同じSQLを送らない)
 
                 if (sw)
                 {

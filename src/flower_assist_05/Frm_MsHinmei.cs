@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace flower_assist_05
@@ -173,6 +174,7 @@ namespace flower_assist_05
             string tblN = _c_TABLE1;
 
             bool Exec_Flag = false;
+            int n_Cnt = 0;
 
             OleDbCommand OleCmd = _OleConn.CreateCommand();
             
@@ -189,6 +191,7 @@ namespace flower_assist_05
                     _OleConn.Open();
                     OleCmd.ExecuteNonQuery();
                     Exec_Flag = true;
+                    n_Cnt++;
 
                 }catch (Exception e)
                 {
@@ -202,7 +205,7 @@ namespace flower_assist_05
             Db_Disp();
             if (Exec_Flag)
             {
-                MessageBox.Show("DB削除しました。削除数=" + aryList.Count.ToString(), _MsgTytle);
+                MessageBox.Show("DB削除しました。削除数=" + n_Cnt.ToString(), _MsgTytle);
             }
 
         }
@@ -267,6 +270,7 @@ namespace flower_assist_05
             string itemK = _c_KEY_ID1;
 
             bool Exec_Flag = false;
+            bool Err_Flag = false;
             try
             {
                 OleDbCommand OleCmd = _OleConn.CreateCommand();
@@ -303,8 +307,8 @@ namespace flower_assist_05
                     if (row.RowState == System.Data.DataRowState.Added || SW == 0)
                     {
                         // INSERT文
-                        strSEQ = "INSERT INTO " + con_WHERE + "VALUES (";
-                        strSEQ = strSEQ + con_SET + ")";
+                        strSEQ = "INSERT INTO " + con_WHERE + " (" + Regex.Replace(con_SET, @"\s*=\s*(\?|null)", "") + ") VALUES (";   // 「項目=値」を列名と値に分ける
+                        strSEQ = strSEQ + Regex.Replace(con_SET, @"[^,\s]+\s*=\s*", "") + ")";
                     }
                     else if (row.RowState == System.Data.DataRowState.Deleted || SW == 1)
                     {
@@ -332,23 +336,23 @@ namespace flower_assist_05
                             _OleConn.Open();
                             OleCmd.ExecuteNonQuery();
                             Exec_Flag = true;
-                            
+                            n_Cnt++;
 
                         }
                         catch (Exception e)
                         {
                             MessageBox.Show("更新実行エラー Err=" + e.Message, _MsgTytle_Err);
+                            Err_Flag = true;
                         }
                         finally
                         {
                             _OleConn.Close();
-                            n_Cnt++;
                         }
 
                     }
 
                 }
-                
+                if (!Err_Flag) foreach (DataRow r in dt.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) r.AcceptChanges();   // 全部書けたら行を確定する(もう一度押しても同じSQLを送らない)
                 if (Exec_Flag)
                 {
                     MessageBox.Show("DB更新しました。更新数=" + n_Cnt.ToString(), _MsgTytle);

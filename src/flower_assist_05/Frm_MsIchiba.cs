@@ -321,6 +321,7 @@ namespace flower_assist_05
             // Becomes true after any one successful delete, so the success box appears if at least
             // one key was removed.
             bool bAllSuccess = false;// "true" はDB更新処理O.K.の判定
+            int k = 0;
 
             OleDbCommand ODBCM;
             ODBCM = _OleConn.CreateCommand();
@@ -341,6 +342,7 @@ namespace flower_assist_05
                     ODBCM.ExecuteNonQuery();
 
                     bAllSuccess = true;
+                    k++;
                 }
                 catch (Exception e0)
                 {
@@ -359,8 +361,8 @@ namespace flower_assist_05
 
             if (bAllSuccess)
             {
-                // The count shown is the number of keys collected.
-                MessageBox.Show("DB削除しました。削除数=" + aryList.Count.ToString(), _MsgTytle);
+                // The count shown is the number of keys deleted.
+                MessageBox.Show("DB削除しました。削除数=" + k.ToString(), _MsgTytle);
             }
         }
 
@@ -455,6 +457,7 @@ namespace flower_assist_05
 
 
             bool bAllSuccess = false;// "true" はDB更新処理O.K.の判定
+            bool bAnyError = false;
 
 
             try
@@ -474,26 +477,30 @@ namespace flower_assist_05
                     List<object> editParams = new List<object>();
 
                     strEdit = "";
-                    strEdit = strEdit + strKeyID + "=?, ";
-                    editParams.Add(row[strKeyID]);
-
-
-                    for(j=0;j<=j0;j++)
+                    // A deleted row's values can no longer be read, and its DELETE needs none.
+                    if (row.RowState != DataRowState.Deleted)
                     {
-                        // Empty values are written as a literal null and take no parameter; a row
-                        // whose only filled item is 市場名 gives "市場コード=?, 市場名=?, 郵便番号=null, …
-                        // MAIL=null" with two parameters.
-                        if (row[_c_ITEMS[j]] == null || row[_c_ITEMS[j]].ToString().Length == 0)
-                        {
-                            strEdit = strEdit + _c_ITEMS[j] + "=null";
-                        }
-                        else
-                        {
-                            strEdit = strEdit + _c_ITEMS[j] + "=?";
-                            editParams.Add(row[_c_ITEMS[j]]);
-                        }
+                        strEdit = strEdit + strKeyID + "=?, ";
+                        editParams.Add(row[strKeyID]);
 
-                        if (j < j0) strEdit = strEdit + ", ";
+
+                        for(j=0;j<=j0;j++)
+                        {
+                            // Empty values are written as a literal null and take no parameter; a row
+                            // whose only filled item is 市場名 gives "市場コード=?, 市場名=?, 郵便番号=null, …
+                            // MAIL=null" with two parameters.
+                            if (row[_c_ITEMS[j]] == null || row[_c_ITEMS[j]].ToString().Length == 0)
+                            {
+                                strEdit = strEdit + _c_ITEMS[j] + "=null";
+                            }
+                            else
+                            {
+                                strEdit = strEdit + _c_ITEMS[j] + "=?";
+                                editParams.Add(row[_c_ITEMS[j]]);
+                            }
+
+                            if (j < j0) strEdit = strEdit + ", ";
+                        }
                     }
 
                     // The command is reused across rows, so the previous row's parameters must be
@@ -503,8 +510,9 @@ namespace flower_assist_05
                     if (row.RowState == DataRowState.Added || SW == 0)
                     {
                         //追加
-                        SQLQuery = "INSERT INTO " + strTblName + "VALUES (";
-                        SQLQuery = SQLQuery + strEdit + ")";
+                        // The names in strEdit make the column list and its values the VALUES list.
+                        SQLQuery = "INSERT INTO " + strTblName + " (" + Regex.Replace(strEdit, @"\s*=\s*(\?|null)", "") + ") VALUES (";
+                        SQLQuery = SQLQuery + Regex.Replace(strEdit, @"[^,\s]+\s*=\s*", "") + ")";
                         foreach (object p in editParams) ODBCM.Parameters.AddWithValue("?", p);
                     }
                     else if (row.RowState == DataRowState.Deleted || SW == 1)
@@ -549,23 +557,26 @@ namespace flower_assist_05
                         ODBCM.ExecuteNonQuery();
 
                         bAllSuccess = true;
+                        k++;
                     }
                     catch (Exception e0)
                     {
                         MessageBox.Show("更新実行エラー Err=" + e0.Message, _MsgTytle_Err);
+                        bAnyError = true;
                     }
                     finally
                     {
                         _OleConn.Close();
-                        // Counted in finally, so the total shown includes rows whose statement
-                        // failed.
-                        k++;
                     }
 
                 }
 
 
-                // True if any row succeeded.
+                // Once every statement has succeeded the rows are accepted, so a second click
+                // sends nothing again; after a failure they all stay pending for the next click.
+                if (!bAnyError) foreach (DataRow r in dt.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) r.AcceptChanges();
+
+                // True if any row succeeded; the count is of the statements that succeeded.
                 if (bAllSuccess)
                 {
                     MessageBox.Show("DB更新しました。更新数=" + k.ToString(), _MsgTytle);

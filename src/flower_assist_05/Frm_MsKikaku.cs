@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.Text.RegularExpressions;
 
 namespace flower_assist_05
 {
@@ -337,6 +338,7 @@ namespace flower_assist_05
             string strKey_ID_TEXT = _c_KEY_ID1;     //キー １
             string strTable = _c_TABLE1;            // テーブル
             bool isSaved = false;
+            int row_Count = 0;
 
             OleDbCommand cmdDelete = _OleConn.CreateCommand();
 
@@ -356,6 +358,7 @@ namespace flower_assist_05
                     _OleConn.Open();
                     cmdDelete.ExecuteNonQuery();
                     isSaved = true;
+                    row_Count++;
                 }
                 catch (Exception ex)
                 {
@@ -371,7 +374,7 @@ namespace flower_assist_05
 
             if (isSaved)
             {
-                MessageBox.Show("DB削除しました。削除数=" + aryList.Count , _MsgTytle);
+                MessageBox.Show("DB削除しました。削除数=" + row_Count , _MsgTytle);
             }
         }
 
@@ -456,6 +459,7 @@ namespace flower_assist_05
             int row_Count = 0;
             string strKey_ID_TEXT = _c_KEY_ID1;
             bool isSaved = false ;
+            bool isError = false;
 
             try
             {
@@ -470,26 +474,29 @@ namespace flower_assist_05
                     strKEY_Val = "";     //UPDATE
                     cmd.Parameters.Clear();
 
-                    //＜ SQL - UPDATE 基礎　 ＞
-                    strKEY_Val += strKey_ID_TEXT + "=?, ";
-                    cmd.Parameters.AddWithValue("@key", row[strKey_ID_TEXT]);
-
-                    int loop = 0;
-                    if  (  row[_c_ITEMS[loop]] == null || row[_c_ITEMS[loop]].ToString().Length == 0)
-                        strKEY_Val += _c_ITEMS[loop]+ "=null,";
-                    else
+                    //＜ SQL - UPDATE 基礎　 ＞ (削除行は値が読めないので作らない)
+                    if (row.RowState != DataRowState.Deleted)
                     {
-                        strKEY_Val += _c_ITEMS[loop]+ "=?, ";
-                        cmd.Parameters.AddWithValue("@item0", row[_c_ITEMS[loop]]);
-                    }
+                        strKEY_Val += strKey_ID_TEXT + "=?, ";
+                        cmd.Parameters.AddWithValue("@key", row[strKey_ID_TEXT]);
 
-                    loop = 1;
-                    if ( row[_c_ITEMS[loop]] == null || row[_c_ITEMS[loop]].ToString().Length == 0)
-                        strKEY_Val += _c_ITEMS[loop]+ "=null";
-                    else
-                    {
-                        strKEY_Val += "[" + _c_ITEMS[loop]+ "]=?";
-                        cmd.Parameters.AddWithValue("@item1", row[_c_ITEMS[loop]]);
+                        int loop = 0;
+                        if  (  row[_c_ITEMS[loop]] == null || row[_c_ITEMS[loop]].ToString().Length == 0)
+                            strKEY_Val += _c_ITEMS[loop]+ "=null,";
+                        else
+                        {
+                            strKEY_Val += _c_ITEMS[loop]+ "=?, ";
+                            cmd.Parameters.AddWithValue("@item0", row[_c_ITEMS[loop]]);
+                        }
+
+                        loop = 1;
+                        if ( row[_c_ITEMS[loop]] == null || row[_c_ITEMS[loop]].ToString().Length == 0)
+                            strKEY_Val += "[" + _c_ITEMS[loop]+ "]=null";
+                        else
+                        {
+                            strKEY_Val += "[" + _c_ITEMS[loop]+ "]=?";
+                            cmd.Parameters.AddWithValue("@item1", row[_c_ITEMS[loop]]);
+                        }
                     }
 
 //<ADD分　＞
@@ -497,8 +504,8 @@ namespace flower_assist_05
                     {
 
                         //＜ SQL - INSERT 基礎　 ＞	
-                        strSQL = "INSERT INTO " + strTable + "VALUES (";
-                        strSQL +=  strKEY_Val + ")";
+                        strSQL = "INSERT INTO " + strTable + " (" + Regex.Replace(strKEY_Val, @"\s*=\s*(\?|null)", "") + ") VALUES (";   // 「項目=値」を列名と値に分ける
+                        strSQL +=  Regex.Replace(strKEY_Val, @"[^,\s]+\s*=\s*", "") + ")";
 
                     }
 //＜Delete分　＞
@@ -535,20 +542,22 @@ namespace flower_assist_05
                            _OleConn.Open();
                            cmd.ExecuteNonQuery();
                            isSaved = true;
+                           row_Count++;
                        }
                        catch (Exception ex)
                        {
                            MessageBox.Show("更新実行エラー Err=" + ex.Message, _MsgTytle_Err);
+                           isError = true;
                        }finally
                        {
                            _OleConn.Close();
-
-                            row_Count++;
                        }
 
                    }
 
                 }
+                if (!isError) foreach (DataRow r in _Dataset.Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) r.AcceptChanges();   // 全部書けたら行を確定する(もう一度押しても同じSQLを送らない)
+
                 if (isSaved)
                 {
                     MessageBox.Show("DB更新しました。更新数=" + row_Count, _MsgTytle);

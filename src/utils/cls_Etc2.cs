@@ -164,14 +164,14 @@ namespace utils {
 
         /// <summary>
         /// SELECT句にNULLを入れるときにNULLが返る。
-        /// それ以外の場合は，「'」付きで値が返る。
+        /// それ以外の場合は，「'」付きで値が返る。(値の中の「'」は「''」にする)
         /// </summary>
         public static string Check_SQLNull2(object Arg_obj) {
             if (Arg_obj is DBNull || Arg_obj.ToString() == "") {
                 return _strNULL;
             }
             else {
-                return "'" + Arg_obj.ToString() + "'";
+                return "'" + Arg_obj.ToString().Replace("'", "''") + "'";
             }
         }
 

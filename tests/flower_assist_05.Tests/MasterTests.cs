@@ -41,7 +41,7 @@ namespace flower_assist_05.Tests
             grid.EditingControl.Text = text;
         }
 
-        /// <summary>行追加 three times, listed in the grid; a name typed into the first row and saved by DB更新, then the other two rows selected and deleted.</summary>
+        /// <summary>行追加 three times, listed in the grid; a name typed into the first row and saved by DB更新, then the other two rows selected and deleted by 行削除, the last one in the grid and by DB更新.</summary>
         static void AddEditDelete(string button, string table, string key, string name)
         {
             SetUp();
@@ -66,6 +66,10 @@ namespace flower_assist_05.Tests
             grid.Rows[1].Selected = grid.Rows[2].Selected = true;
             Assert.Equal(new[] { "本当に削除しますか？", "DB削除しました。削除数=2" }, Click(form, "button2"));
             Assert.Equal(new[] { "1 秀品" }, Saved(table, key + ", " + name));
+
+            TestUi.DeleteKey(grid, 0);
+            Assert.Equal(new[] { "DB更新しました。更新数=1" }, Click(form, "button1"));
+            Assert.Empty(Saved(table, key));
             form.Close();
         }
 

@@ -48,14 +48,15 @@ namespace flower_assist_05.Tests
         public void InitialValuesListTheFlowersAndUpdateSavesATextAndAYesNoCell()
         {
             SlipTests.Seed();
-            Exec("INSERT INTO t_花マスター VALUES (3, 'カーネーション')");
+            Exec("INSERT INTO t_花マスター VALUES (3, 'カーネーション')", "INSERT INTO t_Initial (ID, 花CD, 生産者CD, 対象年度, 年度開始月) VALUES (2, 1, 1, 2025, 4)");
             Frm_Initial form = Initial();
             DataGridView grid = Find<DataGridView>(form, "dataGridView1");
             Assert.Equal(new[] { "複数市場使用", "伝票タイトル", "備考使用" }, grid.Columns.Cast<DataGridViewColumn>().Skip(8).Select(c => c.HeaderText));
 
+            TestUi.DeleteKey(grid, 1);
             grid[5, 0].Value = "12345";   // 口座NO, in the row being edited
             grid[8, 0].Value = true;      // 複数市場使用
-            Assert.Equal(new[] { "DB更新しました。更新数=1" }, Click(form, "button1"));
+            Assert.Equal(new[] { "DB更新しました。更新数=2" }, Click(form, "button1"));
             cls_Db_Com saved = new cls_Db_Com();
             Assert.Equal(new object[] { "12345", true, 2026 }, new object[] { saved._口座NO, saved._b複数市場使用, saved._n対象年度 });
 
@@ -133,10 +134,14 @@ namespace flower_assist_05.Tests
             Assert.Equal(new[] { "1", "2", "3", "4" }, Listed(list));
 
             DataGridView grid = Find<DataGridView>(list, "dataGridView1");
-            grid.CurrentCell = grid[1, 1];
             var menu = new DataGridViewCellContextMenuStripNeededEventArgs(-1, 1);   // a right click on the row header
             typeof(Frm_DataList).GetMethod("dataGridView1_CellContextMenuStripNeeded", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(list, new object[] { grid, menu });
+            grid.CurrentCell = grid[1, grid.NewRowIndex];   // on the new-row line: no ID to delete
+            Assert.Equal(new[] { "本当に　ID=【】を 削除しますか？" }, TestUi.CloseBoxes(() => menu.ContextMenuStrip.Items[0].PerformClick()));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, SavedIds());
+
+            grid.CurrentCell = grid[1, 1];
             Assert.Equal(new[] { "本当に　ID=【2】を 削除しますか？" }, TestUi.CloseBoxes(() => menu.ContextMenuStrip.Items[0].PerformClick()));
             Assert.Equal(new[] { "1", "3", "4" }, SavedIds());
 

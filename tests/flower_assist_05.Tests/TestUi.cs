@@ -30,6 +30,14 @@ namespace flower_assist_05.Tests
             return texts;
         }
 
+        /// <summary>The Delete key pressed on this row, selected alone.</summary>
+        public static void DeleteKey(DataGridView grid, int row)
+        {
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+            typeof(DataGridView).GetMethod("ProcessDeleteKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.Delete });
+        }
+
         static IEnumerable<Form> OpenForms()
         {
             foreach (Form form in Application.OpenForms) yield return form;
