@@ -96,6 +96,7 @@ namespace ExcelOperate
             {
                 //１．開く
                 proExe = System.Diagnostics.Process.Start(Arg_strFPath);
+                if (proExe != null) proExe.Close();
             }
             catch (Exception e)
             {
@@ -216,7 +217,7 @@ namespace ExcelOperate
                 Microsoft.Office.Interop.Excel.Worksheet worksheet1 = (Microsoft.Office.Interop.Excel.Worksheet)books.Worksheets[Arg_SrcSheetName];
                 //１．消したいシートを探す
                 //２．消したいシートを消す(カラの)
-                for (int j = 1; j < (distBook.Worksheets.Count); j++)  //コピー先の同名シートを削除
+                for (int j = 1; j <= (distBook.Worksheets.Count); j++)  //コピー先の同名シートを削除
                 {
                     if (Arg_DistSheetName == ((Microsoft.Office.Interop.Excel.Worksheet)distBook.Worksheets[j]).Name)
                     {

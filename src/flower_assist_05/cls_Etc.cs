@@ -251,10 +251,10 @@ namespace flower_assist_05
                 cls_constants2 clsAss = new cls_constants2();
 
                 strread = ini.ReadIniStr(clsAss._ASSIST_PARA2, clsAss._ASSIST_strPARA2[0]);
-                Arg_SOUND_ADD = int.Parse(strread);
+                if (strread != "") Arg_SOUND_ADD = int.Parse(strread);
 
                 strread = ini.ReadIniStr(clsAss._ASSIST_PARA2, clsAss._ASSIST_strPARA2[1]);
-                Arg_SOUND_DEL = int.Parse(strread);
+                if (strread != "") Arg_SOUND_DEL = int.Parse(strread);
             }
         }
 

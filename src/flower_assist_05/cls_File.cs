@@ -37,6 +37,7 @@ namespace flower_assist_05
             try
             {
                 process = System.Diagnostics.Process.Start(Arg_strFPath);
+                if (process != null) process.Close();
             }
             catch (Exception ex)
             {
@@ -66,8 +67,8 @@ namespace flower_assist_05
 
                 bool ret_Start = false;               //戻り値を格納する変数
 
-                // An InvalidOperationException from Start is turned into the start-failure message
-                // below.
+                // A failure of Start, such as a missing file or no associated program, is turned
+                // into the start-failure message below.
                 try
                 {
                     //バッチ処理を開始
@@ -76,7 +77,7 @@ namespace flower_assist_05
                     ret_Start = true;   //true / false
 
                 }
-                catch (System.InvalidOperationException exIn)
+                catch (System.Exception exIn)
                 {
                     string mgs = exIn.Message;
                     ret_Start = false;  //true / false
@@ -88,6 +89,7 @@ namespace flower_assist_05
                 {
                     //バッチ処理が終了するまで待機
                     psBatch.WaitForExit();
+                    psBatch.Close();
                 }
                 else
                 {
@@ -230,6 +232,7 @@ namespace flower_assist_05
                 }
 
                 WK_Str = WK_Str + " Err=" + ex.Message;
+                MessageBox.Show(WK_Str, "エラー");
                 return -1;
             }
 

@@ -189,6 +189,7 @@ namespace utils {
             if (f.ShowDialog(Arg_Form) == DialogResult.OK) {
                 strFolderPath = f.SelectedPath;
             }
+            f.Dispose();
             return strFolderPath; //フォルダパスを返す
         }
     }

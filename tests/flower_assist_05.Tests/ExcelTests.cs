@@ -28,6 +28,12 @@ namespace flower_assist_05.Tests
 
             Assert.Equal(new[] { "伝票" }, Sheets(book1));
             Assert.Equal(new[] { "控え", "写し" }, Sheets(book2));
+
+            // コピー先の最後のシートと同名なら、それを消して置き換える
+            int copied = 0;
+            Assert.Empty(TestUi.CloseBoxes(() => copied = excel.CopySheet2(book1, "伝票", book2, "写し")));
+            Assert.Equal(1, copied);
+            Assert.Equal(new[] { "写し", "控え" }, Sheets(book2));
         }
 
         // シート名を順に返す（どのシートも1行目が列名であること）

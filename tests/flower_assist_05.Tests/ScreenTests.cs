@@ -106,6 +106,13 @@ namespace flower_assist_05.Tests
             Assert.False(Directory.Exists(Bak));
         }
 
+        /// <summary>cls_File's old open of a file that is not there says it failed to start.</summary>
+        [Fact]
+        public void OldOpenOfAMissingFileSaysItFailedToStart()
+        {
+            Assert.Equal(new[] { "起動に失敗しました。" }, TestUi.CloseBoxes(() => new cls_File().DispFile_old("無い.xls")));
+        }
+
         [Fact]
         public void ReLinkShownAfterAScreenFailsLinksTheBackEndsAgain()
         {
