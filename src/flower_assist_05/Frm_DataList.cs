@@ -284,6 +284,7 @@ namespace flower_assist_05
         {
             // A fresh DataSet means the old bound table is not refilled in place; a new table is
             // bound instead.
+            if (dataGridView1.DataSource != null) this.BindingContext[dataGridView1.DataSource].CancelCurrentEdit();   // Monoが新しい行の位置で足した空行を取り消す
             _dtSet      = new DataSet();  //ここを初期化しないと上書きされる。
             _dtSet.Clear();
 

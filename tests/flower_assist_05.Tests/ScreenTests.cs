@@ -147,6 +147,7 @@ namespace flower_assist_05.Tests
             grid.CurrentCell = grid[1, grid.NewRowIndex];   // on the new-row line: no ID to delete
             Assert.Equal(new[] { "本当に　ID=【】を 削除しますか？" }, TestUi.CloseBoxes(() => menu.ContextMenuStrip.Items[0].PerformClick()));
             Assert.Equal(new[] { "1", "2", "3", "4" }, SavedIds());
+            Assert.Equal(5, grid.Rows.Count);   // all four still listed, with the new-row line
 
             grid.CurrentCell = grid[1, 1];
             Assert.Equal(new[] { "本当に　ID=【2】を 削除しますか？" }, TestUi.CloseBoxes(() => menu.ContextMenuStrip.Items[0].PerformClick()));
