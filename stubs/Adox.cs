@@ -23,13 +23,13 @@ namespace ADOX
             }
         }
 
-        /// <summary>Makes a new, empty .mdb; a file that exists is refused as Jet refuses it.</summary>
+        /// <summary>Makes a new, empty .mdb and leaves its connection active; a file that exists is refused as Jet refuses it.</summary>
         public object Create(string connect)
         {
             if (System.IO.File.Exists(JetSql.DataSource(connect)))
                 throw new IOException("データベースは既に存在します。");
             JetSql.Open(JetSql.DataSource(connect), true).Dispose();
-            return ActiveConnection = connect;
+            return ActiveConnection = new ADODB.Connection { ConnectionString = connect };
         }
 
         public Tables Tables { get { return new Tables(this); } }
@@ -103,6 +103,9 @@ namespace ADODB
             JetSql.Open(JetSql.DataSource(connect)).Dispose();
             ConnectionString = connect;
         }
+
+        /// <summary>Each call opens the file for itself, so there is nothing held to close.</summary>
+        public void Close() { }
     }
 }
 

@@ -70,7 +70,15 @@ namespace dao
             return rs;
         }
 
-        public void Close() { Conn.Dispose(); }
+        bool _closed;
+
+        /// <summary>As DAO, a database closed already cannot be closed again.</summary>
+        public void Close()
+        {
+            if (_closed) throw new InvalidOperationException("Object invalid or no longer set.");
+            _closed = true;
+            Conn.Dispose();
+        }
     }
 
     /// <summary>Tables and linked tables (MSysLinks) of the file.</summary>
@@ -82,7 +90,7 @@ namespace dao
         {
             _db = db;
             foreach (object[] r in JetSql.Rows(db.Conn, "SELECT name FROM main.sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%'"))
-                Add(new TableDef(db, (string)r[0], null, null));
+                Add(new TableDef(db, (string)r[0], "", null));
             foreach (object[] r in JetSql.Rows(db.Conn, "SELECT Name, Connect, SourceTableName FROM main.MSysLinks"))
                 Add(new TableDef(db, (string)r[0], (string)r[1], (string)r[2]));
         }
@@ -187,8 +195,11 @@ namespace dao
     {
         public int RecordCount { get; internal set; }
 
-        /// <summary>The rows are counted when the recordset opens, so there is nothing left to move through.</summary>
-        public void MoveLast(object options) { }
+        /// <summary>The rows are counted when the recordset opens, so there is nothing left to move through; as DAO, a recordset without rows has no record to move to.</summary>
+        public void MoveLast(object options)
+        {
+            if (RecordCount == 0) throw new InvalidOperationException("No current record.");
+        }
 
         public void Close() { }
     }

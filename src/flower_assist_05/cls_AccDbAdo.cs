@@ -33,7 +33,7 @@ namespace flower_assist_05 {
                 strSQL = "CREATE " + strSQL;
             }
             //更新
-            else if (SW == 1) {
+            else {
                 strSQL = "ALTER " + strSQL;
             }
             int iret = Exec_SQL(strSQL);
@@ -50,11 +50,16 @@ namespace flower_assist_05 {
 
             // SQLを実行
             try {
+                con._OleConn.Open();
                 iret = cmd.ExecuteNonQuery();
             }
             catch (Exception ex) {
                 string strMsg = ex.Message;
+                MessageBox.Show("Exec_SQL_Err=" + strMsg, _strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 iret = -1;
+            }
+            finally {
+                con._OleConn.Close();
             }
             return iret;
         }
@@ -79,6 +84,7 @@ namespace flower_assist_05 {
                         break;
                     }
                 }
+                cn.Close();
             }
             catch (Exception ex) {
                 MessageBox.Show("Check_ViewExist_Err=" + ex.Message, _strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -93,6 +93,7 @@ namespace flower_assist_05
                     //作成したテーブルを追加
                     cat.Tables.Append(tbl);
                 }
+                ((ADODB.Connection)cat.ActiveConnection).Close();
                 functionReturnValue = true;
 
             }

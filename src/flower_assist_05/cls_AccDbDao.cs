@@ -122,7 +122,9 @@ namespace flower_assist_05
             if (msgSW == 1)
                 MessageBox.Show("Access Version=" + dbcheck.Version);
             
-            return dbcheck.Version;
+            string strver = dbcheck.Version;
+            dbcheck.Close();
+            return strver;
 
             #endregion
         }
@@ -150,6 +152,7 @@ namespace flower_assist_05
             catch (Exception Err)
             {
                 ErrMsg += " Err=" + Err.Message;
+                MessageBox.Show(ErrMsg, "エラー");
                 return false;
             }
 
@@ -184,6 +187,9 @@ namespace flower_assist_05
             catch (Exception Err)
             {
                 string strErr = "Err=" + Err.Message;
+                MessageBox.Show(strErr, _MsgTytle,
+                                 System.Windows.Forms.MessageBoxButtons.OK,
+                                     System.Windows.Forms.MessageBoxIcon.Warning);
             }
             finally
             {
@@ -214,8 +220,8 @@ namespace flower_assist_05
             #region コード
 
             bool nRet = false;
-            string[] arySP = null;
-            nRet = Link_Table_12To0(_strPath1, _DB_NAME1, _aryTbl_Name2, arySP, nMsgSW, nSW_LinkForce);
+            string[] arySP = { };
+            nRet = Link_Table_12To0(_strPath1, _DB_NAME1, arySP, _aryTbl_Name2, nMsgSW, nSW_LinkForce);
 
           
             return nRet;
@@ -252,7 +258,7 @@ namespace flower_assist_05
 
             for (i = 0; i < dbfront.TableDefs.Count; i++)
             {
-                if (dbfront.TableDefs[i].Name.IndexOf("MSys") < 0)
+                if (dbfront.TableDefs[i].Name.IndexOf("MSys") < 0 && dbfront.TableDefs[i].Connect != "")
                 {
                     strTableName[iMax] = dbfront.TableDefs[i].Name;
                     iMax++;
@@ -282,6 +288,7 @@ namespace flower_assist_05
                     wrk = null;
                     dbe = null;
                     dbfront.Close();
+                    dbfront = null;
                     MessageBox.Show(_MsgErr, _MsgTytle,
                                 System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Warning);
@@ -295,6 +302,7 @@ namespace flower_assist_05
                         wrk = null;
                         dbe = null;
                         dbfront.Close();
+                        dbfront = null;
                         MessageBox.Show(_MsgErr, _MsgTytle,
                                     System.Windows.Forms.MessageBoxButtons.OK,
                                         System.Windows.Forms.MessageBoxIcon.Warning);
@@ -314,7 +322,7 @@ namespace flower_assist_05
             }
             finally
             {
-                dbfront.Close();
+                if (dbfront != null) dbfront.Close();
                 wrk = null;
                 dbe = null;
             }
@@ -383,7 +391,7 @@ namespace flower_assist_05
             try
             {
                 oRs = db.OpenRecordset(SQL, RecordsetTypeEnum.dbOpenDynaset, RecordsetOptionEnum.dbConsistent, LockTypeEnum.dbOptimistic);
-                oRs.MoveLast(0);
+                if (oRs.RecordCount > 0) oRs.MoveLast(0);
                 nRec = oRs.RecordCount;
             }
             catch (Exception Err)
@@ -441,7 +449,7 @@ namespace flower_assist_05
                     qry = db.CreateQueryDef(strQueryName, SQL);
                     if (Exec_SW == 1)
                     {
-                        qry.Execute(RecordsetOptionEnum.dbRunAsync);
+                        qry.Execute(RecordsetOptionEnum.dbInconsistent);
                         bReturn = true;
                     }
                 }

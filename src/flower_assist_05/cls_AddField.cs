@@ -130,6 +130,10 @@ namespace flower_assist_05
                                      System.Windows.Forms.MessageBoxIcon.Warning);
                 return -1;
             }
+            finally
+            {
+                db.Close();
+            }
 
 
 

@@ -163,6 +163,7 @@ namespace flower_assist_05
             }
             finally
             {
+                if (cls_DB != null) cls_DB.Db_Com_CLOSE();
                 cls_DB = null;
             }
 

@@ -163,8 +163,8 @@ namespace flower_assist_05 {
             SQL += " (Format([品名コード],'00') & Format([規格コード],'00')) AS 品名規格CD, ";
             SQL += " Month([日付]) As 対象月";  //指定した年月のみ実行される
             SQL += " FROM q_日報入力";
-            SQL += " GROUP BY q_日報入力.品名, q_日報入力.規格名, q_日報入力.坪数, q_日報入力.品名コード, q_日報入力.規格コード, Month([日付])";
-            SQL = SQL + " HAVING (((Month([日付])) =" + ThisMonth.ToString() + "))";
+            SQL += " GROUP BY q_日報入力.品名, q_日報入力.規格名, q_日報入力.坪数, q_日報入力.品名コード, q_日報入力.規格コード, Month([日付]), Year([日付])";
+            SQL = SQL + " HAVING (((Month([日付])) =" + ThisMonth.ToString() + ") AND ((Year([日付])) =" + ThisYear.ToString() + "))";
 
             SQL += " ORDER BY q_日報入力.品名コード, q_日報入力.規格コード;";
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -55,7 +56,9 @@ namespace flower_assist_05.Tests
             cls_AccDbAdo ado = new cls_AccDbAdo();
             string[] cols = { "品名", "本数", "集計金額", "平均単価", "坪本数", "坪金額" };
 
+            Exec("INSERT INTO t_日報入力 (ID, 日付, 品名コード, 入数, 数量, 金額, 生産者コード, 規格コード) VALUES (7, #2025/04/15#, 1, 10, 9, 99, 1, 1)");
             Assert.Equal(new[] { "バラ 20 490 24 5 122", "菊 10 100 10 0 0", "百合 1 7 7 0 0" }, Rows(ado.GetDataTable(q.q_日報入力_月報１(2026, 4)), cols));
+            Assert.Equal(new[] { "バラ 20 490 24 5 122", "菊 10 100 10 0 0", "百合 1 7 7 0 0" }, Rows(ado.GetDataTable(new cls_query2().q_日報入力_月報１(2026, 4)), cols));
             // April 1 to May 31: the March slip belongs to the fiscal year before
             Assert.Equal("バラ 50 1390 28 12 348", Rows(ado.GetDataTable(q.q_日報入力_月報２(2026, 5)), cols)[0]);
         }
@@ -75,9 +78,45 @@ namespace flower_assist_05.Tests
 
             Assert.True(ado.Delete_DataALL("t_日報入力", "[日付]>=#2026/04/01# AND [日付]<=#2026/04/30#"));
             Assert.Equal(2, dao.Get_RecNum("SELECT * FROM t_日報入力"));
-            Assert.Equal(-1, ado.Exec_SQL("DELETE * FROM t_日報入力"));   // its connection is never opened
-            Assert.True(ado.Delete_DataALL("t_日報入力", ""));   // 年度更新's delete
-            Assert.Equal(0, dao.Get_RecNum("SELECT * FROM t_日報入力"));
+            Assert.Empty(TestUi.CloseBoxes(() =>
+            {
+                Assert.Equal(1, ado.Exec_SQL("DELETE * FROM t_日報入力 WHERE ID = 1"));
+                Assert.True(ado.Delete_DataALL("t_日報入力", ""));   // 年度更新's delete
+                Assert.Equal(0, dao.Get_RecNum("SELECT * FROM t_日報入力"));   // no rows: no error
+            }));
+        }
+
+        [Fact]
+        public void BackEndOneLinksTheSlipsOfBackEndTwoAndAFailedRelinkSaysSo()
+        {
+            TestDb.Reset();
+            TestUi.CloseBoxes(() => new cls_Db_SetUp().Check_SetUp(0, 0));
+            string be1 = Directory.GetCurrentDirectory() + @"\JA_Flower21_be.mdb";
+            Assert.Empty(TestUi.CloseBoxes(() => Assert.True(new cls_AccDbDao().Link_Table_2To1(0, 0) && new cls_AccDbDao().Link_Table_2To1(0, 1))));
+            dao.Database db = new dao.DBEngine().Workspaces[0].OpenDatabase(be1, null, null, null);
+            Assert.Equal(10, db.TableDefs.Count(t => !t.Name.StartsWith("MSys")));   // its nine tables and the link
+            Assert.EndsWith(@"\JA_Flower22_be.mdb", db.TableDefs["t_日報入力"].Connect);
+            db.Close();
+
+            Assert.True(new cls_AccDbDao().ExecSQL(be1, "DROP TABLE Version"));
+            Assert.Equal("リンク変更でERRが発生しました！", TestUi.CloseBoxes(() => Assert.False(new cls_AccDbDao().Link_Table(0, 1))).Last());
+        }
+
+        [Fact]
+        public void AddFieldLeavesNoHandleOnTheFile()
+        {
+            TestDb.Reset();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();   // handles left by earlier tests
+            int before = Handles();
+            Assert.Empty(TestUi.CloseBoxes(() => Assert.Equal(new[] { 1, 0 }, new[] { 0, 1 }.Select(i => new cls_AddField(1, "t_Initial", "MAIL", dao.DataTypeEnum.dbText, 50, 8).AddField()))));
+            Assert.Equal(before, Handles());
+        }
+
+        static int Handles()
+        {
+            using (Process ls = Process.Start(new ProcessStartInfo("ls", "-l /proc/" + Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return ls.StandardOutput.ReadToEnd().Split('\n').Count(l => l.EndsWith("/JA_Flower21_be.mdb"));
         }
 
         [Fact]

@@ -111,7 +111,7 @@ namespace flower_assist_05.Tests
         {
             SlipTests.Seed();
             dao.Database db = new dao.DBEngine().Workspaces[0].OpenDatabase(MainDb, null, null, null);
-            foreach (dao.TableDef link in db.TableDefs.Where(t => t.Connect != null).ToList()) db.TableDefs.Delete(link.Name);   // the links are lost
+            foreach (dao.TableDef link in db.TableDefs.Where(t => t.Connect != "").ToList()) db.TableDefs.Delete(link.Name);   // the links are lost
             db.Close();
 
             Frm_Master master = Show<Frm_Master>();
