@@ -47,7 +47,7 @@ namespace flower_assist_05
             return SQL;
         }
 
-        public string n()
+        public string q_品名規格CD()
         {
             SQL = "";
             SQL += " SELECT t_品名マスター.品名, t_規格名マスター.規格名";

@@ -30,7 +30,7 @@ namespace flower_assist_05 {
         }
 
         //月報EXCEL出力のためwみたいなクエリ
-        public string m() {
+        public string q_品名規格CD() {
             SQL = "SELECT q_日報入力.品名, q_日報入力.規格名, q_日報入力.品名コード, q_日報入力.規格コード";
 
             SQL += ", CInt(Format([品名コード],'00') & Format([規格コード],'00')) AS 品名規格CD";
