@@ -49,7 +49,7 @@ namespace flower_assist_05
         private int _iniMargin_Width;//Margin値
         private int _iniMargin_Height;//Margin値
 
-        private int[] _c_DGV_COL = { (int)CST_DAY10P01_be.gh_存在, };//花
+        private int[] _c_DGV_COL = { (int)CST_DAY10P01_be.花CD, };//花
         private int[] _c_DGV_COL_DISABLE = { (int)CST_DAY10P01_be.ID,};        
         private int _Item_ID_MAX = 0;
         private static readonly Font _fntCombo = new Font("Arial", 12f, FontStyle.Regular);   //コンボセルの文字(クリックごとに作らない)
@@ -115,11 +115,11 @@ namespace flower_assist_05
                 _dtSet_Hana.Tables[0].Columns.Clear();
             _OleDA_Hana.Fill(_dtSet_Hana);
 
-            dataGridView1.Columns[6].HeaderText = _c_ITEM_EDIT2;
-            dataGridView1.Columns[7].HeaderText = _c_ITEM_EDIT;
+            dataGridView1.Columns[(int)CST_DAY10P01_be.予備１].HeaderText = _c_ITEM_EDIT2;
+            dataGridView1.Columns[(int)CST_DAY10P01_be.予備２].HeaderText = _c_ITEM_EDIT;
 
             dataGridView1.Focus();
-            dataGridView1.CurrentCell = dataGridView1[(int)CST_DAY10P01_be.gh_存在, 0];
+            dataGridView1.CurrentCell = dataGridView1[(int)CST_DAY10P01_be.花CD, 0];
         }
 
         private void Db_Disp()
@@ -253,7 +253,7 @@ namespace flower_assist_05
             string strTable = _c_TABLE1;
             bool bRetSql = false;//結果でメッセージ
             OleDbCommand cmd = _OleConn.CreateCommand();
-            string strKEY_ID = (_Item_ID_MAX + (int)1).ToString();
+            string strKEY_ID = (_Item_ID_MAX + 1).ToString();
 
             strSql = "INSERT INTO " + strTable;
             strSql = strSql + "(" + strKeyName + ") ";
@@ -764,21 +764,21 @@ namespace flower_assist_05
             int r = dataGridView1.CurrentCell.RowIndex;
             //------------------------
             int[] strH ={
-                        (int)CST_DAY10P01_be.生産者名1,
-                        (int)CST_DAY10P01_be.生産者名2,
-                        (int)CST_DAY10P01_be.生産者名3,
-                        (int)CST_DAY10P01_be.gf_伝票タイトル,
+                        (int)CST_DAY10P01_be.口座NO,
+                        (int)CST_DAY10P01_be.予備１,
+                        (int)CST_DAY10P01_be.予備２,
+                        (int)CST_DAY10P01_be.伝票タイトル,
                         };
-            if (c == strH[(int)0]
-                || c == strH[(int)1]
-                || c == strH[(int)2]
-                || c == strH[(int)3])
+            if (c == strH[0]
+                || c == strH[1]
+                || c == strH[2]
+                || c == strH[3])
             {
                 string s0 = dataGridView1.CurrentCell.EditedFormattedValue.ToString();
                 dataGridView1.Rows[r].Cells[c].Value = s0.Trim();
 
                 //伝票タイトル 15 文字以内にする
-                if (strH[(int)3]==c && s0.Trim().Length > 15)
+                if (strH[3]==c && s0.Trim().Length > 15)
                 {
                     MsgBox2Err("【伝票タイトル】文字数が" + 15 + "文字以内にしてください！");
                 }
