@@ -241,7 +241,7 @@ namespace flower_assist_05
                 MessageBox.Show("DB削除しました。削除数=" + nDel.ToString(), _MsgTytle);
             }
         }
-        private void AddDB_HinmeiMS()
+        private void AddDB_Initial()
         {
             DialogResult ret = MessageBox.Show("本当に追加しますか？", "確認", MessageBoxButtons.OKCancel);
             if (ret == System.Windows.Forms.DialogResult.Cancel)
@@ -367,7 +367,7 @@ namespace flower_assist_05
                 MessageBox.Show("DB更新_ERR=" + e.Message, _MsgTytle_Err);
             }
         }
-        private void Frm_MsHinmei_Validating(object sender, CancelEventArgs e)
+        private void Frm_Initial_Validating(object sender, CancelEventArgs e)
         {
             try
             {
@@ -395,11 +395,11 @@ namespace flower_assist_05
         }
         private void button3_Click(object sender, EventArgs e)
         {
-            AddDB_HinmeiMS();
+            AddDB_Initial();
         }
         private void 行追加ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AddDB_HinmeiMS();
+            AddDB_Initial();
         }
         //「選択肢BOX」ここから↓
         private void listView1_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -166,16 +166,16 @@ namespace flower_assist_05
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Frm_MsKikaku";
             this.Text = "規格マスター";
-            this.Load += new System.EventHandler(this.Frm_MsHinmei_Load);
-            this.Validating += new System.ComponentModel.CancelEventHandler(this.Frm_MsHinmei_Validating);
-            this.Resize += new System.EventHandler(this.Frm_MsHinmei_Resize);
+            this.Load += new System.EventHandler(this.Frm_MsKikaku_Load);
+            this.Validating += new System.ComponentModel.CancelEventHandler(this.Frm_MsKikaku_Validating);
+            this.Resize += new System.EventHandler(this.Frm_MsKikaku_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.contextMenuStrip1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
-        private void Frm_MsHinmei_Load(object sender, EventArgs e)
+        private void Frm_MsKikaku_Load(object sender, EventArgs e)
         {
             dataGridView1.Width = this.Width - 20;     // データグリッドビューの幅をフォームの幅と同じにする
             dataGridView1.Height = this.Height - 120;   // データグリッドビューの高さをフォームの高さと同じにする(120はボタンが見えるように調整した)
@@ -570,7 +570,7 @@ namespace flower_assist_05
             }
         }
 
-        private void Frm_MsHinmei_Validating(object sender, CancelEventArgs e)
+        private void Frm_MsKikaku_Validating(object sender, CancelEventArgs e)
         {
             //未使用です
         }
@@ -580,7 +580,7 @@ namespace flower_assist_05
 
 
 
-        private void Frm_MsHinmei_Resize(object sender, EventArgs e)
+        private void Frm_MsKikaku_Resize(object sender, EventArgs e)
         {
             dataGridView1.Width = this.Size.Width - _iniMargin_Width;     // データグリッドビューの幅をフォームの幅に合わせる
             dataGridView1.Height = this.Size.Height - _iniMargin_Height;   // データグリッドビューの高さをフォームの高さに合わせる
