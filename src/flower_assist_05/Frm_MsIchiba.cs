@@ -699,16 +699,16 @@ namespace flower_assist_05
         private void Add_Field()
         {
 
-            // Requests the field as DAO text of length 50 in _c_TABLE1; mode and hiteiID are
+            // Requests the field as DAO text of length 50 in _c_TABLE1; mode and nFldOrder are
             // passed to cls_AddField as they stand.
-            int mode = 1;
+            AddFieldType mode = AddFieldType.When_NonExist_Field_;
             string table = _c_TABLE1;
             string field = _c_ITEM_ADD;
             dao.DataTypeEnum DType = dao.DataTypeEnum.dbText;
             int txtSize = 50;
-            int hiteiID = 8;
+            int nFldOrder = 8;
 
-            cls_AddField clsADD = new cls_AddField(mode, table, field, DType, txtSize , hiteiID );
+            cls_AddField clsADD = new cls_AddField((int)mode, table, field, DType, txtSize , nFldOrder );
 
             int iRetC = clsADD.AddField();
 
