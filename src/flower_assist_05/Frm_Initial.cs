@@ -670,15 +670,14 @@ namespace flower_assist_05
             dt.Columns.Add(ITEM_KEY, typeof(Int32));
             dt.Columns.Add(ITEM_NAME, typeof(String));
 
-            DataTable table4 = Arg_tbl;
-            for (int i = 0; i < table4.Rows.Count; i++)
+            for (int i = 0; i < Arg_tbl.Rows.Count; i++)
             {
                 //省く
-                if (table4.Rows[i].ItemArray[1] != null)                
+                if (Arg_tbl.Rows[i].ItemArray[1] != null)                
                 {
-                    dt.Rows.Add(table4.Rows[i].ItemArray[0],
-                                table4.Rows[i].ItemArray[0].ToString() + ":" + 
-                                table4.Rows[i].ItemArray[1].ToString());
+                    dt.Rows.Add(Arg_tbl.Rows[i].ItemArray[0],
+                                Arg_tbl.Rows[i].ItemArray[0].ToString() + ":" + 
+                                Arg_tbl.Rows[i].ItemArray[1].ToString());
                 }
             }
             DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();

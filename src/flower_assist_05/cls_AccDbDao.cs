@@ -248,13 +248,9 @@ namespace flower_assist_05
             int i = 0;
             int iMax = 0;
             string DB_NAME0 = "";
-            string strPath0 = "";
-            string strPath = "";
 
 
             DB_NAME0 = Arg_DB_NAME0;
-            strPath0 = Arg_strPath0;
-            strPath = _strPath;
 
             for (i = 0; i < dbfront.TableDefs.Count; i++)
             {

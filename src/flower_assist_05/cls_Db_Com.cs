@@ -90,13 +90,11 @@ namespace flower_assist_05
             string strTable = "t_Initial";
             string strFieldName = "複数市場使用";
             AddFieldType nAdd = AddFieldType.When_NonExist_Field_;
-            string strTableName = strTable;
-            string strFieldName1 = strFieldName;
             dao.DataTypeEnum nDBType = dao.DataTypeEnum.dbBoolean;
             int nFldSize = 32;
             int nFldOrder = 8;
             cls_AddField objADD = new cls_AddField((int)nAdd,
-                    strTableName, strFieldName1, nDBType, nFldSize, nFldOrder);
+                    strTable, strFieldName, nDBType, nFldSize, nFldOrder);
             objADD.AddField();
         }
 
@@ -105,13 +103,11 @@ namespace flower_assist_05
             string strTable = "t_Initial";
             string strFieldName = "伝票タイトル";
             AddFieldType nAdd = AddFieldType.When_NonExist_Field_;
-            string strTableName = strTable;
-            string strFieldName1 = strFieldName;
             dao.DataTypeEnum nDBType = dao.DataTypeEnum.dbText;
             int nFldSize = 32;
             int nFldOrder = 9;
             cls_AddField objADD = new cls_AddField((int)nAdd,
-                    strTableName, strFieldName1, nDBType, nFldSize, nFldOrder);
+                    strTable, strFieldName, nDBType, nFldSize, nFldOrder);
             objADD.AddField();
         }
 
@@ -120,13 +116,11 @@ namespace flower_assist_05
             string strTable = "t_Initial";
             string strFieldName = "備考使用";
             AddFieldType nAdd = AddFieldType.When_NonExist_Field_;
-            string strTableName = strTable;
-            string strFieldName1 = strFieldName;
             dao.DataTypeEnum nDBType = dao.DataTypeEnum.dbBoolean;
             int nFldSize = 32;
             int nFldOrder = 10;
             cls_AddField objADD = new cls_AddField((int)nAdd,
-                    strTableName, strFieldName1, nDBType, nFldSize, nFldOrder);
+                    strTable, strFieldName, nDBType, nFldSize, nFldOrder);
             objADD.AddField();
         }
     }
