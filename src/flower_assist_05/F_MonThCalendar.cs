@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
 

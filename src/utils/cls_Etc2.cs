@@ -32,8 +32,8 @@ namespace utils {
 
         private static int comp_os(int Arg_CompOS, int SW) {
             var v = Environment.OSVersion.Version; //OSの情報
-            double major = (double)v.Major;
-            double minor = (double)v.Minor;
+            double major = v.Major;
+            double minor = v.Minor;
             double num = major + minor * 0.1; // Major と Minorとで比較できる数値にする
 
             string buff;
