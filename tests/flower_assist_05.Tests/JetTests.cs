@@ -7,7 +7,7 @@ using Xunit;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>The Access files on the Jet stand-in, through the program's DB classes (jobs 1, 10, 11, 13 to 15).</summary>
+    /// <summary>The Access files on the Jet stand-in, through the program's DB classes.</summary>
     public class JetTests
     {
         static void Exec(params string[] sqls)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>Jobs 3 to 6: マスター → 品名, 規格, 市場 and 花マスター.</summary>
+    /// <summary>マスター → 品名, 規格, 市場 and 花マスター.</summary>
     public class MasterTests
     {
         /// <summary>The master behind Frm_Master's button, opened as the program does; boxes are the texts shown while it opened.</summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>Jobs 7, 10, 11, 13 and 15 through the menus and buttons that start them.</summary>
+    /// <summary>初期設定, 年度更新, 再ＬＩＮＫ, データ一覧 and DB最適化 through the menus and buttons that start them.</summary>
     public class ScreenTests : IDisposable
     {
         static readonly string[] BackEnds = { "JA_Flower21_be.mdb", "JA_Flower22_be.mdb" };

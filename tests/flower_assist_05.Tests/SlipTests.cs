@@ -7,7 +7,7 @@ using Xunit;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>Job 12: 伝票入力 → F_MonThCalendar → 伝票入力 → Frm_DataInputEx.</summary>
+    /// <summary>伝票入力 → F_MonThCalendar → 伝票入力 → Frm_DataInputEx.</summary>
     public class SlipTests
     {
         static readonly DateTime Day = new DateTime(2026, 5, 1);

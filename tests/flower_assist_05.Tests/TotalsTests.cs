@@ -5,7 +5,7 @@ using Xunit;
 
 namespace flower_assist_05.Tests
 {
-    /// <summary>Job 14: 集計出力 → Frm_RepOut → 集計出力 → Frm_RepPreview.</summary>
+    /// <summary>集計出力 → Frm_RepOut → 集計出力 → Frm_RepPreview.</summary>
     public class TotalsTests
     {
         [Fact]
