@@ -664,6 +664,16 @@ namespace flower_assist_05
             }
         }
 
+        //Monoのコンボセルは表示テキスト{ID:名称}をそのまま値にするので、このフォームでは同名のセルでIDを値にする
+        private class DataGridViewComboBoxCell : System.Windows.Forms.DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                return int.Parse(formattedValue.ToString().Split(':')[0]);
+            }
+        }
+
         private void Make_MulcmbBox(int col, int row, System.Data.DataTable Arg_tbl,string ITEM_KEY,string ITEM_NAME)
         {
             DataTable dt = new DataTable();

@@ -45,10 +45,10 @@ namespace flower_assist_05.Tests
         static void NoBackup() { if (Directory.Exists(Bak)) Directory.Delete(Bak, true); }
 
         [Fact]
-        public void InitialValuesListTheFlowersAndUpdateSavesATextAndAYesNoCell()
+        public void InitialValuesUpdateSavesATextAYesNoCellAndAFlowerPickedInTheCombo()
         {
             SlipTests.Seed();
-            Exec("INSERT INTO t_花マスター VALUES (3, 'カーネーション')", "INSERT INTO t_Initial (ID, 花CD, 生産者CD, 対象年度, 年度開始月) VALUES (2, 1, 1, 2025, 4)");
+            Exec("INSERT INTO t_花マスター VALUES (3, 'カーネーション')", "INSERT INTO t_花マスター VALUES (4, '百合')", "INSERT INTO t_Initial (ID, 花CD, 生産者CD, 対象年度, 年度開始月) VALUES (2, 1, 1, 2025, 4)");
             Frm_Initial form = Initial();
             DataGridView grid = Find<DataGridView>(form, "dataGridView1");
             Assert.Equal(new[] { "複数市場使用", "伝票タイトル", "備考使用" }, grid.Columns.Cast<DataGridViewColumn>().Skip(8).Select(c => c.HeaderText));
@@ -65,7 +65,16 @@ namespace flower_assist_05.Tests
                 .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(1, 0) });
             DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)grid[1, 0];
             Assert.Equal(grid.ColumnCount, grid.Rows[0].Cells.Count);   // in the place of the cell, not beside it
-            Assert.Equal(new[] { "3 3:カーネーション" }, SlipTests.Rows((DataTable)combo.DataSource));
+            Assert.Equal(new[] { "3 3:カーネーション", "4 4:百合" }, SlipTests.Rows((DataTable)combo.DataSource));
+
+            // the second flower picked in the combo, the cell left: a text cell holds its ID again, and 更新 saves it
+            grid.CurrentCell = combo;
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedIndex = 1;
+            grid.CurrentCell = grid[2, 0];
+            Assert.Equal(new object[] { 4, true, 2 }, new object[] { grid[1, 0].Value, grid[1, 0] is DataGridViewTextBoxCell, grid.CurrentCell.ColumnIndex });
+            Assert.Equal(new[] { "DB更新しました。更新数=1" }, Click(form, "button1"));
+            Assert.Equal(4, new cls_Db_Com()._n花CD);
         }
 
         [Fact]
