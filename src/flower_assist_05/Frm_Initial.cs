@@ -668,7 +668,7 @@ namespace flower_assist_05
         private class DataGridViewComboBoxCell : System.Windows.Forms.DataGridViewComboBoxCell
         {
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
-                System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+                TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             {
                 return int.Parse(formattedValue.ToString().Split(':')[0]);
             }
